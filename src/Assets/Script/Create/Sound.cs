@@ -1,0 +1,25 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Sound : MonoBehaviour
+{
+	// Initialize the game ob
+
+	public static bool	SoundToggle = true; // Use For Sound Check
+
+	public void  Start (){
+		float ratio  =  570 / guiTexture.pixelInset.x;
+		float ratioY  =  380 / guiTexture.pixelInset.y;
+		float xPosWidth  = 570 / guiTexture.pixelInset.width;       
+       	float xPosHiegth  =  380 / guiTexture.pixelInset.height;
+       	
+        guiTexture.pixelInset = new Rect(Screen.width / ratio, Screen.height / ratioY, Screen.width / xPosWidth, Screen.height / xPosHiegth);
+		
+		
+	}
+
+	public void  OnMouseUp (){
+		audio.Play();
+		SoundToggle = !SoundToggle;
+	}
+}

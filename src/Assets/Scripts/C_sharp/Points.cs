@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class Points : MonoBehaviour {
+public void Start() {
+float DivideX = 570 / guiText.pixelOffset.x;
+float DivideY = 380 / guiText.pixelOffset.y;
+
+guiText.pixelOffset = new Vector2((Screen.width/DivideX), (Screen.height/DivideY));
+}	
+
+public void Update () {
+guiText.text = string.Format("{0:0}", Score.Points);
+}
+
+public void Main () {}	
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class Retry : MonoBehaviour {
+public static int retryLevel;
+
+public void Start() {
+float DivideX = 570 / guiTexture.pixelInset.x;
+float DivideY = 380 / guiTexture.pixelInset.y;
+
+float DivideWidth = 570 / guiTexture.pixelInset.width;
+float DivideHeight = 380 / guiTexture.pixelInset.height;
+
+guiTexture.pixelInset = new Rect((Screen.width/DivideX), (Screen.height/DivideY), (Screen.width/DivideWidth), (Screen.height/DivideHeight));
+}	
+	
+public void OnMouseUp(){
+
+bool isEnabled = true;
+GameObject.Find("Loading").guiTexture.enabled = true;
+
+if(GameObject.Find("Loading").guiTexture.enabled == isEnabled)
+{
+if(retryLevel == 1)
+Application.LoadLevel(2);
+if(retryLevel == 2)
+Application.LoadLevel(3);
+if(retryLevel == 3)
+Application.LoadLevel(4);
+}	
+} 
+
+public void Main () {}
+}

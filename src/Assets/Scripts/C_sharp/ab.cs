@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class ab : MonoBehaviour {
+public void Start() {
+float DivideX = 570 / guiTexture.pixelInset.x;
+float DivideY = 380 / guiTexture.pixelInset.y;
+
+float DivideWidth = 570 / guiTexture.pixelInset.width;
+float DivideHeight = 380 / guiTexture.pixelInset.height;
+
+guiTexture.pixelInset = new Rect((Screen.width/DivideX), (Screen.height/DivideY), (Screen.width/DivideWidth), (Screen.height/DivideHeight));
+}	
+	
+public void OnMouseUp(){
+audio.Play(); 
+Application.LoadLevel(5);
+} 
+
+public void Main () {}
+}
