@@ -73,12 +73,12 @@ public class Runner1RagDoll : MonoBehaviour {
         if (other.gameObject.tag == "Bull") {
             Instantiate (Plus2Prefab);
             Instantiate (Plus2BackPrefab);
-            Timer.br += 2;
+            Timer.AddTime += 2;
             t.AddTwo = true;
             if (RunnerRagDoll.AngryOn == false)
-                Score.bq += 100;
+                Score.Points += 100;
             else
-                Score.bq += 200;
+                Score.Points += 200;
             float RandomVolume = Random.Range (1.8f, 2.8f);
             float RandomPitch = Random.Range (0.7f, 1.15f);
             int ScreamsNo = Random.Range (0, 9);

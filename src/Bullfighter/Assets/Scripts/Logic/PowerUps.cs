@@ -196,8 +196,8 @@ public class PowerUps : MonoBehaviour
 					Vector3 x = transform.position;
 					x.y = a;
 					transform.position = x;
-					float Plus10 = Timer.br + 10;
-					Timer.br = Plus10;
+					float Plus10 = Timer.AddTime + 10;
+					Timer.AddTime = Plus10;
 					StartCoroutine(this.Plus10());
 					yield return new WaitForSeconds(25);
 					float y = 0.68f;
