@@ -18,6 +18,7 @@ public static class Player
 	public static string Start()
 	{
 		Engine.Start(Levels.Build);
+		Engine.Frame();
 		return Printed();
 	}
 
@@ -35,14 +36,14 @@ public static class Player
 		{
 			case "wait" when words.Length == 2 && numbered:
 				for (int frame = 0; frame < Math.Round(number / 0.02f); frame++)
-					Engine.Frame();
+					Frame();
 				return "";
 			case "axis" when words.Length == 3 && numbered:
 				Input.axes[words[1]] = number;
 				return "";
 			case "key" when words.Length == 2 && Enum.TryParse(words[1], out KeyCode key):
 				Input.keysDown.Add(key);
-				Engine.Frame();
+				Frame();
 				return "";
 			case "touch" when words.Length == 1:
 				Input.touches = new Touch[0];
@@ -96,8 +97,15 @@ public static class Player
 				Engine.Send(other, message, target.collider);
 				break;
 		}
-		Engine.Frame();
+		Frame();
 		return "";
+	}
+
+	static void Frame()
+	{
+		int loads = Engine.loads;
+		Engine.Frame();
+		if (Engine.loads != loads) Engine.Frame();
 	}
 
 	static string ShowScreen()

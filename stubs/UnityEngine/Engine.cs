@@ -15,6 +15,7 @@ namespace UnityEngine
 		internal static readonly HashSet<GameObject> kept = new HashSet<GameObject>();
 		internal static readonly List<string> printed = new List<string>();
 		internal static int? pendingLevel;
+		internal static int loads;
 		static Action<int> build;
 		static int frame;
 		static readonly List<Routine> routines = new List<Routine>();
@@ -59,6 +60,7 @@ namespace UnityEngine
 			int first = scene.Count;
 			build(level);
 			Awake(scene.Skip(first).ToList());
+			loads++;
 			Print("level " + level);
 		}
 

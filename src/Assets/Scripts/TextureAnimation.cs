@@ -28,7 +28,7 @@ Vector3 targetPos;
 		        if ((targetPos - transform.position).magnitude < 1) {
                   		          CurrentWayPoint += 1;
 		        } else {
-transform.Translate(0,0, InArenaSpeed);
+transform.Translate(0,0, InArenaSpeed * Time.deltaTime);
 		       }
 		}
     if (CurrentWayPoint == 2) Destroy(this.gameObject);
