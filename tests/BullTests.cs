@@ -167,10 +167,7 @@ public class BullTests
 	{
 		New("click ab", "click ThirdStage", "wait 4", "enter Runner1(Clone)", "wait 0.1");
 		var camera = Find("InGameLevel4").transform;
-		var root = Find("Runner1(Clone)").transform.Find("RunnerRoot").position;
-		var toRoot = root - camera.position;
-		var facing = camera.TransformDirection(Vector3.forward);
-		Assert.True((facing.x * toRoot.x + facing.y * toRoot.y + facing.z * toRoot.z) / toRoot.magnitude > 0.95f);
+		Assert.True(Facing(camera, Find("Runner1(Clone)").transform.Find("RunnerRoot").position) > 0.95f);
 		Play("wait 6");
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(camera.TransformDirection(Vector3.forward).z > 0.99f);

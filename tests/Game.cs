@@ -35,4 +35,11 @@ static class Game
 		var facing = go.transform.TransformDirection(Vector3.forward);
 		return MathF.Atan2(facing.x, facing.z) * 180 / MathF.PI;
 	}
+
+	internal static float Facing(Transform from, Vector3 target)
+	{
+		var way = target - from.position;
+		var facing = from.TransformDirection(Vector3.forward);
+		return (facing.x * way.x + facing.y * way.y + facing.z * way.z) / way.magnitude;
+	}
 }
