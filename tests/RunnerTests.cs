@@ -36,7 +36,10 @@ public class RunnerTests
 		float z = runner3.position.z;
 		Play("wait 1");
 		Assert.Equal(z + 5.5f, runner3.position.z, 1);
-		Assert.Equal(0, Heading(runner3.gameObject), 1);
+		Assert.Equal(-1, runner3.position.x, 3);
+		runner3.Rotate(0, 30, 0);
+		Play("wait 0.5");
+		Assert.Equal(0, Heading(runner3.gameObject), 0);
 		Assert.True(Find("Runner1(Clone)").animation["Run"].enabled);
 		Play("enter Runner3(Clone) ChangeRunCommands", "wait 15");
 		Assert.True(runner3.position.z < 79.5f);
