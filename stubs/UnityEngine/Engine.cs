@@ -151,7 +151,7 @@ namespace UnityEngine
 
 		internal static void Send(GameObject go, string message, object argument)
 		{
-			foreach (var script in go.components.OfType<MonoBehaviour>().ToList())
+			foreach (var script in Scripts(new[] { go }))
 				Message(script, message, argument);
 		}
 
