@@ -81,8 +81,8 @@ static class Levels
 			Hide(Button(name, 0, 0, 570, 380));
 		Label("Timer", "60", 285, 360, typeof(Timer));
 		Label("Score", "0", 500, 360, typeof(Score));
-		Button("ChargeMeter", 0, 0, 128, 64, typeof(ChargeMeter));
-		Button("ChargeMeterBack", 0, 0, 130, 64, typeof(ChargeMeterBack));
+		Button("ChargeMeter", 0, 0, 128, 64, typeof(ChargeMeter)).transform.position = new Vector3(0.5f, 0.5f, 0);
+		Button("ChargeMeterBack", 0, 0, 130, 64, typeof(ChargeMeterBack)).transform.position = new Vector3(0.5f, 0.5f, 0);
 		Button("TurnLeft", 10, 10, 100, 100, typeof(TurnLeft));
 		Button("TurnRight", 460, 10, 100, 100, typeof(TurnRight));
 		Hide(Label("X2", "X2", 0, 0));

@@ -132,7 +132,24 @@ public static class Player
 			text.Append("audio " + (audio.clip == null ? "none" : audio.clip.name) + (audio.isPlaying ? " playing" : " stopped") + (audio.mute ? " muted" : "") + "\n");
 		foreach (var animation in go.components.OfType<Animation>())
 			text.Append("animation " + string.Join(" ", animation.states.Where(state => state.Value.enabled).Select(state => state.Key)) + "\n");
+		foreach (var texture in go.components.OfType<GUITexture>())
+		{
+			var rect = texture.screenRect;
+			text.Append("gui texture " + (texture.enabled ? "shown " : "hidden ") + Named(texture.texture));
+			text.Append(FormattableString.Invariant($" at ({rect.x:0.00}, {rect.y:0.00}) size {rect.width:0.00} × {rect.height:0.00} alpha {texture.color.a:0.00}\n"));
+		}
+		foreach (var label in go.components.OfType<GUIText>())
+			text.Append(FormattableString.Invariant($"gui text \"{label.text}\" offset ({label.pixelOffset.x:0.00}, {label.pixelOffset.y:0.00})\n"));
+		foreach (var renderer in go.components.OfType<Renderer>())
+			text.Append("renderer " + (renderer.enabled ? "on " : "off ") + Named(renderer.material.mainTexture) + "\n");
+		foreach (var emitter in go.components.OfType<ParticleEmitter>())
+			text.Append("particles " + (emitter.emit ? "emitting" : "stopped") + "\n");
 		return text.ToString();
+	}
+
+	static string Named(Texture2D texture)
+	{
+		return texture == null ? "no texture" : "texture " + texture.name;
 	}
 
 	static string Printed()

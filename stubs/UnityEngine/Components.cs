@@ -17,7 +17,7 @@ namespace UnityEngine
 	{
 		public Rect pixelInset;
 		public Texture2D texture;
-		public Color color;
+		public Color color = new Color { a = 0.5f };
 
 		internal Rect screenRect
 		{
