@@ -25,6 +25,15 @@ public class StageTests
 	}
 
 	[Fact]
+	public void TheCountdownEndsOnceSoAHitAsTheRunStartsSlowsTimeAtOnce()
+	{
+		New("click ab", "click FirstStage", "wait 3.02");
+		Assert.Equal("PauseButton is not shown\n", Play("click PauseButton"));
+		Play("wait 0.02", "enter Runner1(Clone)", "wait 0.02");
+		Assert.Equal(0.2f, Time.timeScale);
+	}
+
+	[Fact]
 	public void PauseButtonStopsTimeAndShowsThePauseMenuUntilClickedAgain()
 	{
 		New("click ab", "click FirstStage", "wait 4");

@@ -105,9 +105,9 @@ public class PauseButton : MonoBehaviour
 	//CountDown Timmer
 	
 	public void  Update (){
-		if (ReadySetG == 1) StartCoroutine(Ready1());
-		if (ReadySetG == 2) StartCoroutine(Ready2());
-		if (ReadySetG == 3) StartCoroutine(Ready3());
+		if (ReadySetG == 1) { ReadySetG = 0; StartCoroutine(Ready1()); }
+		if (ReadySetG == 2) { ReadySetG = 0; StartCoroutine(Ready2()); }
+		if (ReadySetG == 3) { ReadySetG = 0; StartCoroutine(Ready3()); }
 		ReadySetGo.guiText.pixelOffset = new Vector2(0, Screen.height/7.6f);
 		ReadySetGoBack.guiText.pixelOffset = new Vector2(0, Screen.height/7.6f);
 		
