@@ -20,8 +20,8 @@ static class Levels
 		switch (level)
 		{
 			case 0:
-				Button("w", 0, 0, 570, 380, typeof(w));
-				Button("ab", 200, 150, 170, 50, typeof(ab));
+				Button("MenuSplash", 0, 0, 570, 380, typeof(MenuSplash));
+				Button("Play", 200, 150, 170, 50, typeof(Play));
 				Button("Options", 200, 90, 170, 50, typeof(Options));
 				Button("Help", 200, 30, 170, 50, typeof(Help));
 				Button("AppStore", 20, 20, 100, 40, typeof(AppStore));
@@ -213,7 +213,7 @@ static class Levels
 	static GameObject Popup(string name)
 	{
 		var go = new GameObject(name);
-		go.AddComponent(typeof(t));
+		go.AddComponent(typeof(Plus2Text));
 		go.guiText.text = "+2";
 		go.guiText.pixelOffset = new Vector2(0, 100);
 		return go;

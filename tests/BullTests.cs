@@ -8,7 +8,7 @@ public class BullTests
 	[Fact]
 	public void BullRunsForwardAndTurnsByAxisAndByTouch()
 	{
-		New("click ab", "click FirstStage", "wait 4");
+		New("click Play", "click FirstStage", "wait 4");
 		var bull = Find("Bull");
 		float z = bull.transform.position.z;
 		Play("wait 1");
@@ -24,7 +24,7 @@ public class BullTests
 	[Fact]
 	public void OnTheThirdStageTheBullTurnsOnlyOnceOutOfTheBarrier()
 	{
-		New("click ab", "click ThirdStage", "wait 4", "axis Horizontal 1", "wait 0.2");
+		New("click Play", "click ThirdStage", "wait 4", "axis Horizontal 1", "wait 0.2");
 		var bull = Find("Bull");
 		Assert.Equal(0, Heading(bull), 0);
 		Assert.Equal("Untagged", Find("ArenaCollision").tag);
@@ -38,7 +38,7 @@ public class BullTests
 	[Fact]
 	public void ChargeWhenTheMeterIsFullSpeedsTheBullUpForASecondAndAHalf()
 	{
-		New("click ab", "click FirstStage", "wait 4", "key Space");
+		New("click Play", "click FirstStage", "wait 4", "key Space");
 		var bull = Find("Bull");
 		Assert.Equal((460, 8, 105), (BullDozer.Speed, BullDozer.PUSHHEIGHT, BullDozer.PUSHDISTANCE));
 		Assert.Equal(2.35f, BullDozer.AnimSpeed, 4);
@@ -59,7 +59,7 @@ public class BullTests
 	[Fact]
 	public void ChargeMeterFillsToFullAndMarksTheBullChargedAbove127()
 	{
-		New("click ab", "click FirstStage", "wait 4", "key Space");
+		New("click Play", "click FirstStage", "wait 4", "key Space");
 		var meter = Find("ChargeMeter").guiTexture;
 		Assert.Equal(0.2f, meter.color.a);
 		ChargeMeter.MeterCharge = 126.5f;
@@ -74,7 +74,7 @@ public class BullTests
 	[Fact]
 	public void PowerUpGivesOneOfThreeThenComesBackAfter25Seconds()
 	{
-		New("click ab", "click FirstStage", "wait 4", "enter PowerUps");
+		New("click Play", "click FirstStage", "wait 4", "enter PowerUps");
 		var powerUp = Find("PowerUps");
 		Assert.True(powerUp.audio.isPlaying);
 		Assert.True(BullDozer.Speed == 405 || RunnerRagDoll.AngryOn || Timer.AddTime == 10);
@@ -88,7 +88,7 @@ public class BullTests
 	[Fact]
 	public void EachPowerUpTakesEffectAndWearsOff()
 	{
-		New("click ab", "click FirstStage", "wait 4");
+		New("click Play", "click FirstStage", "wait 4");
 		var powerUps = Find("PowerUps").GetComponent<PowerUps>();
 		var dust = Find("BullDustParticle").particleEmitter;
 		powerUps.StartCoroutine(powerUps.SpeedUp());
@@ -123,7 +123,7 @@ public class BullTests
 	[Fact]
 	public void OnTheSecondStageThePowerUpMovesRoundItsFourPlaces()
 	{
-		New("click ab", "click SecondStage", "wait 4");
+		New("click Play", "click SecondStage", "wait 4");
 		var powerUp = Find("PowerUps").transform;
 		Play("enter PowerUps");
 		Assert.True(powerUp.position == Find("Second").transform.position);
@@ -136,7 +136,7 @@ public class BullTests
 	[Fact]
 	public void PowerUpIconsTakeTurnsOneAtATime()
 	{
-		New("click ab", "click FirstStage", "wait 4");
+		New("click Play", "click FirstStage", "wait 4");
 		var icons = new[] { "BullRunFaster", "BullStrenght", "Plus10" }.Select(name => Find(name).renderer).ToArray();
 		var seen = new bool[3];
 		for (int frame = 0; frame < 50; frame++)
@@ -151,21 +151,21 @@ public class BullTests
 	[Fact]
 	public void StageOneCameraEasesBehindTheBullAndAsideWhileSomethingIsBeside()
 	{
-		New("click ab", "click FirstStage", "wait 3");
+		New("click Play", "click FirstStage", "wait 3");
 		Assert.Null(Find("MenuMusic(Clone)"));
 		var camera = Find("InGameCamera").transform;
 		Assert.True(camera.position.x > 0.5f);
 		Play("wait 5");
 		Assert.True(camera.position.x < 0.1f);
 		Assert.True((camera.position - Find("BackTo").transform.position).magnitude < 8);
-		New("click ab", "click FirstStage", "enter Runner1(Clone) ChangeRunCommands", "wait 3");
+		New("click Play", "click FirstStage", "enter Runner1(Clone) ChangeRunCommands", "wait 3");
 		Assert.True(Find("InGameCamera").transform.position.x < 0.1f);
 	}
 
 	[Fact]
 	public void StageThreeCameraWatchesRunner1InSlowMotionThenComesBack()
 	{
-		New("click ab", "click ThirdStage", "wait 4", "enter Runner1(Clone)", "wait 0.1");
+		New("click Play", "click ThirdStage", "wait 4", "enter Runner1(Clone)", "wait 0.1");
 		var camera = Find("InGameLevel4").transform;
 		Assert.True(Facing(camera, Find("Runner1(Clone)").transform.Find("RunnerRoot").position) > 0.95f);
 		Play("wait 6");
@@ -176,7 +176,7 @@ public class BullTests
 	[Fact]
 	public void FakeRunnersRunFastWhileALevelElementIsAheadOfTheBull()
 	{
-		New("click ab", "click FirstStage");
+		New("click Play", "click FirstStage");
 		Assert.Equal(20, TextureAnimation.Speed);
 		Play("wait 5");
 		Assert.Equal(5.5f, TextureAnimation.Speed);

@@ -9,7 +9,7 @@ static class Game
 {
 	internal static string New(params string[] commands)
 	{
-		w.SplashScreen = true;
+		MenuSplash.SplashScreen = true;
 		Sound.SoundToggle = true;
 		RunnerRagDoll.AngryOn = false;
 		return Player.Start() + Play(commands);

@@ -7,9 +7,9 @@ public class MenuTests
 	[Fact]
 	public void SplashShowsAtStartForAMomentButNotOnComingBack()
 	{
-		Assert.Contains("texture w", Lines(New("wait 0.2", "show")));
-		Assert.DoesNotContain("texture w", Lines(Play("wait 0.2", "show")));
-		Assert.DoesNotContain("texture w", Lines(Play("click Help", "click OptionsBack", "show")));
+		Assert.Contains("texture MenuSplash", Lines(New("wait 0.2", "show")));
+		Assert.DoesNotContain("texture MenuSplash", Lines(Play("wait 0.2", "show")));
+		Assert.DoesNotContain("texture MenuSplash", Lines(Play("click Help", "click OptionsBack", "show")));
 	}
 
 	[Fact]
@@ -18,7 +18,7 @@ public class MenuTests
 		New();
 		var music = Find("MenuMusic(Clone)");
 		Assert.Equal("level 5\nlevel 0\nlevel 6\nlevel 8\nlevel 6\nlevel 0\nlevel 1\n",
-			Play("click ab", "click OptionsBack", "click Options", "click About", "click Back", "click OptionsBack", "click Help"));
+			Play("click Play", "click OptionsBack", "click Options", "click About", "click Back", "click OptionsBack", "click Help"));
 		Assert.Same(music, Find("MenuMusic(Clone)"));
 		Assert.Single(Engine.scene, go => go.name == "MenuMusic(Clone)");
 		Assert.True(music.audio.isPlaying);
@@ -28,7 +28,7 @@ public class MenuTests
 	public void ButtonsAndCaptionsScaleFromTheDesignToTheScreen()
 	{
 		New();
-		var inset = Find("ab").guiTexture.pixelInset;
+		var inset = Find("Play").guiTexture.pixelInset;
 		Assert.Equal(new[] { 336.84f, 252.63f, 286.32f, 84.21f }, new[] { inset.x, inset.y, inset.width, inset.height }, (a, b) => System.Math.Abs(a - b) < 0.01f);
 		Assert.Equal(202.11f, Find("GuiTexturePosition").guiTexture.pixelInset.height, 2);
 		Assert.Equal(606.32f, Find("GuiTextPosition").guiText.pixelOffset.y, 2);
@@ -64,7 +64,7 @@ public class MenuTests
 	[InlineData("ThirdStage", 4, 3)]
 	public void StageButtonsLoadTheirStageAndRetryReplaysIt(string button, int level, int retryLevel)
 	{
-		New("click ab");
+		New("click Play");
 		Assert.Equal($"level {level}\n", Play("click " + button));
 		Assert.Equal(retryLevel, Retry.retryLevel);
 		Timer.AddTime = -100;
@@ -77,19 +77,19 @@ public class MenuTests
 	[Fact]
 	public void GameOverShowsTheScoreWithItsRatingAndQuitsWithoutTheSplash()
 	{
-		New("click ab", "click FirstStage", "wait 4", "enter Runner(Clone)", "enter FinishLineTrigger", "wait 2");
+		New("click Play", "click FirstStage", "wait 4", "enter Runner(Clone)", "enter FinishLineTrigger", "wait 2");
 		var screen = Lines(Play("show"));
 		Assert.Contains("level 7, time scale 1", screen);
 		Assert.Contains("text Points: 100", screen);
 		Assert.Contains("text Quote: Not Bad", screen);
 		Assert.Equal("level 0\n", Play("click QuitGameOver"));
-		Assert.DoesNotContain("texture w", Lines(Play("show")));
+		Assert.DoesNotContain("texture MenuSplash", Lines(Play("show")));
 	}
 
 	[Fact]
 	public void QuoteRatesTheScoreAboveEachThreshold()
 	{
-		New("click ab", "click FirstStage");
+		New("click Play", "click FirstStage");
 		Timer.AddTime = -100;
 		Play("wait 0.02");
 		var ratings = new (float, string)[] { (999, "Not Bad"), (2000, "Not Bad"), (2001, "Good"), (3001, "Awesome"), (4001, "Master"), (5001, "Supreme"), (6001, "Legendary"), (7001, "God Like") };
@@ -103,7 +103,7 @@ public class MenuTests
 	[Fact]
 	public void MistakesGetOneLineAndTheGameGoesOn()
 	{
-		New("click ab");
+		New("click Play");
 		Assert.Equal("no object Nobody\n", Play("click Nobody"));
 		Assert.Equal("Loading is not shown\n", Play("click Loading"));
 		Assert.Equal("unknown command: dance\n", Play("dance"));

@@ -10,7 +10,7 @@ public class RunnerTests
 	[Fact]
 	public void StreetSpawnersKeepOneRunnerOfEachKind()
 	{
-		New("click ab", "click FirstStage");
+		New("click Play", "click FirstStage");
 		Assert.All(Kinds, kind => Assert.True(Find(kind + "(Clone)").transform.position == Find("Respawn" + kind).transform.position));
 		Play("wait 1");
 		Assert.All(Kinds, kind => Assert.Single(Engine.scene, go => go.name == kind + "(Clone)" && go.tag == kind));
@@ -19,7 +19,7 @@ public class RunnerTests
 	[Fact]
 	public void ArenaSpawnersTakeOverExceptWhileTheBullStandsInTheirTrigger()
 	{
-		New("click ab", "click FirstStage", "wait 4", "enter ChangeRunCommands", "enter Runner(Clone)", "wait 5.1");
+		New("click Play", "click FirstStage", "wait 4", "enter ChangeRunCommands", "enter Runner(Clone)", "wait 5.1");
 		Assert.Equal(-12, Find("Runner(Clone)").transform.position.x, 1);
 		Play("enter RespawnArenaRunner2", "enter Runner2(Clone)", "wait 5.1");
 		Assert.Null(Find("Runner2(Clone)"));
@@ -30,7 +30,7 @@ public class RunnerTests
 	[Fact]
 	public void RunnersRunAlongTheStreetWallThenTurnAwayFromArenaWalls()
 	{
-		New("click ab", "click FirstStage", "wait 4");
+		New("click Play", "click FirstStage", "wait 4");
 		var runner3 = Find("Runner3(Clone)").transform;
 		var runner4 = Find("Runner4(Clone)").transform;
 		float z = runner3.position.z;
@@ -49,7 +49,7 @@ public class RunnerTests
 	[Fact]
 	public void FakeRunnersCycleTheirFramesThenRunToTheirWaypointsAndVanish()
 	{
-		New("click ab", "click FirstStage", "wait 4");
+		New("click Play", "click FirstStage", "wait 4");
 		var fakeRunners = Find("FakeRunners");
 		var frames = Enumerable.Range(0, 10).Select(frame => Play("wait 0.02") + fakeRunners.renderer.material.mainTexture.name).Distinct();
 		Assert.Equal(new[] { "FakeRunners1", "FakeRunners2" }, frames.OrderBy(name => name));
@@ -62,7 +62,7 @@ public class RunnerTests
 	[Fact]
 	public void HittingARunnerScoresAndThrowsItThenItIsReplaced()
 	{
-		New("click ab", "click FirstStage", "wait 4");
+		New("click Play", "click FirstStage", "wait 4");
 		var runner = Find("Runner(Clone)");
 		Play("enter Runner(Clone)");
 		Assert.Equal((100f, 2f), (Score.Points, Timer.AddTime));
@@ -85,7 +85,7 @@ public class RunnerTests
 	[Fact]
 	public void HittingRunner1SlowsTimeForAGameSecond()
 	{
-		New("click ab", "click FirstStage", "wait 4", "enter Runner1(Clone)");
+		New("click Play", "click FirstStage", "wait 4", "enter Runner1(Clone)");
 		Assert.Equal(0.2f, Time.timeScale);
 		Play("wait 4.8");
 		Assert.Equal(0.2f, Time.timeScale);
@@ -96,7 +96,7 @@ public class RunnerTests
 	[Fact]
 	public void OnTheSecondStageTheHornsStrikeInsteadOfTheBull()
 	{
-		New("click ab", "click SecondStage", "wait 4");
+		New("click Play", "click SecondStage", "wait 4");
 		var horns = Find("Horns").animation;
 		Assert.True(horns["HornsAnim"].enabled);
 		Play("enter Runner4(Clone)");
@@ -107,7 +107,7 @@ public class RunnerTests
 	[Fact]
 	public void AngerDoublesThePointsOfAHit()
 	{
-		New("click ab", "click FirstStage", "wait 4", "enter Runner2(Clone)");
+		New("click Play", "click FirstStage", "wait 4", "enter Runner2(Clone)");
 		Assert.Equal(100, Score.Points);
 		RunnerRagDoll.AngryOn = true;
 		Play("enter Runner3(Clone)");
@@ -117,7 +117,7 @@ public class RunnerTests
 	[Fact]
 	public void EnteringTheArenaHandsOverRunningAndCheers()
 	{
-		New("click ab", "click FirstStage", "wait 4");
+		New("click Play", "click FirstStage", "wait 4");
 		var behind = Find("Runner2(Clone)");
 		Play("enter Runner2(Clone) BehindBullDestroyer");
 		Assert.True(behind == null);
@@ -133,7 +133,7 @@ public class RunnerTests
 	[Fact]
 	public void CrowdCyclesItsFramesAndMutesWithTheSound()
 	{
-		New("click ab", "click FirstStage", "wait 4");
+		New("click Play", "click FirstStage", "wait 4");
 		var crowd = Find("Crowd");
 		string first = crowd.renderer.material.mainTexture.name;
 		Play("wait 0.1");
@@ -147,7 +147,7 @@ public class RunnerTests
 	[Fact]
 	public void HardImpactsPlayASoundOnlyWhileSoundIsOn()
 	{
-		New("click ab", "click FirstStage", "wait 4", "enter Runner(Clone)");
+		New("click Play", "click FirstStage", "wait 4", "enter Runner(Clone)");
 		var runner2 = Find("Runner2(Clone)");
 		Play("collide Runner2(Clone) 11");
 		Assert.False(runner2.audio.isPlaying);
@@ -164,7 +164,7 @@ public class RunnerTests
 	[Fact]
 	public void GizmosDrawTheWaypointIcons()
 	{
-		New("click ab", "click FirstStage");
+		New("click Play", "click FirstStage");
 		Assert.Equal(new[] { "icon WayPoint.png at (-6.00, 0.00, 60.00)", "icon WayPoint.png at (0.00, 0.00, 60.00)", "icon WayPoint.png at (-3.00, 0.00, 45.00)", "icon WayPoint.png at (3.00, 0.00, 50.00)", "icon WayPoint.png at (0.00, 0.00, 55.00)", "" },
 			Lines(Play("gizmos")));
 	}

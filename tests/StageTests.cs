@@ -10,7 +10,7 @@ public class StageTests
 	[Fact]
 	public void CountdownShowsThreeTwoOneInSlowMotionThenStartsTheRun()
 	{
-		var screen = Lines(New("click ab", "click FirstStage", "show"));
+		var screen = Lines(New("click Play", "click FirstStage", "show"));
 		Assert.Contains("level 2, time scale 0.1", screen);
 		Assert.Contains("text ReadySetGo: 3", screen);
 		Assert.Contains("text ReadySetGoBack: 3", screen);
@@ -27,7 +27,7 @@ public class StageTests
 	[Fact]
 	public void TheCountdownEndsOnceSoAHitAsTheRunStartsSlowsTimeAtOnce()
 	{
-		New("click ab", "click FirstStage", "wait 3.02");
+		New("click Play", "click FirstStage", "wait 3.02");
 		Assert.Equal("PauseButton is not shown\n", Play("click PauseButton"));
 		Play("wait 0.02", "enter Runner1(Clone)", "wait 0.02");
 		Assert.Equal(0.2f, Time.timeScale);
@@ -36,7 +36,7 @@ public class StageTests
 	[Fact]
 	public void PauseButtonStopsTimeAndShowsThePauseMenuUntilClickedAgain()
 	{
-		New("click ab", "click FirstStage", "wait 4");
+		New("click Play", "click FirstStage", "wait 4");
 		var screen = Lines(Play("click PauseButton", "show"));
 		Assert.Contains("level 2, time scale 0", screen);
 		Assert.All(PauseMenu.Append("SoundOnPause"), name => Assert.Contains("texture " + name, screen));
@@ -51,7 +51,7 @@ public class StageTests
 	[Fact]
 	public void PauseIsIgnoredWhileDisabled()
 	{
-		New("click ab", "click FirstStage", "wait 4");
+		New("click Play", "click FirstStage", "wait 4");
 		PauseButton.DisablePause = true;
 		var screen = Lines(Play("click PauseButton", "show"));
 		Assert.Contains("level 2, time scale 1", screen);
@@ -61,7 +61,7 @@ public class StageTests
 	[Fact]
 	public void PauseMenuTogglesTheSoundRetriesAndQuits()
 	{
-		New("click ab", "click SecondStage", "wait 4", "click PauseButton");
+		New("click Play", "click SecondStage", "wait 4", "click PauseButton");
 		var screen = Lines(Play("click Sound", "show"));
 		Assert.Contains("texture SoundOFFPause", screen);
 		Assert.DoesNotContain("texture SoundOnPause", screen);
@@ -74,13 +74,13 @@ public class StageTests
 		Assert.False(Sound.SoundToggle);
 		Assert.Equal("level 3\n", Play("click RetryPause"));
 		Assert.Equal("level 0\n", Play("wait 4", "click PauseButton", "click QuitPause"));
-		Assert.False(w.SplashScreen);
+		Assert.False(MenuSplash.SplashScreen);
 	}
 
 	[Fact]
 	public void ClockCountsDownFromSixtyPlusTheSecondsWonThenEndsTheGame()
 	{
-		New("click ab", "click FirstStage", "wait 4");
+		New("click Play", "click FirstStage", "wait 4");
 		Assert.Contains("text Timer: 59", Lines(Play("show")));
 		Assert.Contains("text Timer: 61", Lines(Play("enter Runner(Clone)", "show")));
 		Assert.Equal("level 7\n", Play("wait 70"));
@@ -90,10 +90,10 @@ public class StageTests
 	[Fact]
 	public void ClockReachesZeroLaterByTheSecondsWon()
 	{
-		New("click ab", "click FirstStage", "wait 4", "wait 58.5");
+		New("click Play", "click FirstStage", "wait 4", "wait 58.5");
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.Equal("level 7\n", Play("wait 0.5"));
-		New("click ab", "click FirstStage", "wait 4", "enter Runner2(Clone)", "wait 58.5", "wait 0.5");
+		New("click Play", "click FirstStage", "wait 4", "enter Runner2(Clone)", "wait 58.5", "wait 0.5");
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.Equal("level 7\n", Play("wait 2"));
 	}
@@ -101,7 +101,7 @@ public class StageTests
 	[Fact]
 	public void FinishLineSlowsTimeThenEndsTheRun()
 	{
-		New("click ab", "click FirstStage", "wait 4");
+		New("click Play", "click FirstStage", "wait 4");
 		Assert.Contains("level 2, time scale 0.5", Lines(Play("enter FinishLineTrigger", "show")));
 		Assert.Equal("", Play("wait 1.4"));
 		Assert.Equal("level 7\n", Play("wait 0.2"));
@@ -111,7 +111,7 @@ public class StageTests
 	public void ScoreStartsEachStageAtZeroAndTheMetersSitInPlace()
 	{
 		Score.Points = 500;
-		Assert.Contains("text Score: 0", Lines(New("click ab", "click ThirdStage", "wait 4", "show")));
+		Assert.Contains("text Score: 0", Lines(New("click Play", "click ThirdStage", "wait 4", "show")));
 		Assert.Contains("text Score: 100", Lines(Play("enter Runner2(Clone)", "show")));
 		var back = Find("ChargeMeterBack").guiTexture.pixelInset;
 		Assert.Equal(-470.59f, back.x, 2);

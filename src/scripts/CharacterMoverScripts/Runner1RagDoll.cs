@@ -74,7 +74,7 @@ public class Runner1RagDoll : MonoBehaviour {
             Instantiate (Plus2Prefab);
             Instantiate (Plus2BackPrefab);
             Timer.AddTime += 2;
-            t.AddTwo = true;
+            Plus2Text.AddTwo = true;
             if (RunnerRagDoll.AngryOn == false)
                 Score.Points += 100;
             else

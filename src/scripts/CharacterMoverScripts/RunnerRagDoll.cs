@@ -42,7 +42,7 @@ public class RunnerRagDoll : MonoBehaviour {
             Instantiate (Plus2Prefab);
             Instantiate (Plus2BackPrefab);
             Timer.AddTime += 2;
-            t.AddTwo = true;
+            Plus2Text.AddTwo = true;
             if (AngryOn == false)
                 Score.Points += 100;
             else

@@ -19,7 +19,7 @@ public class OptionsBack : MonoBehaviour
 
 	public void  OnMouseUp (){
 		audio.Play();
-		w.SplashScreen = false ;
+		MenuSplash.SplashScreen = false ;
 		Application.LoadLevel (0);
 	}
 	

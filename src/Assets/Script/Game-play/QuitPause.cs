@@ -20,7 +20,7 @@ public class QuitPause : MonoBehaviour
 		var	Check  =  true ;
 		GameObject.Find("Loading").guiTexture.enabled =  true ;
 	if  (GameObject.Find("Loading").guiTexture.enabled  == Check){
-	w.SplashScreen = false ;
+	MenuSplash.SplashScreen = false ;
 		Application.LoadLevel (0) ;
 	}
 

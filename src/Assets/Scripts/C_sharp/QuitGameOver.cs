@@ -17,7 +17,7 @@ GameObject.Find("Loading").guiTexture.enabled = true;
 
 if(GameObject.Find("Loading").guiTexture.enabled == isEnabled)
 {
-w.SplashScreen = false;
+MenuSplash.SplashScreen = false;
 Application.LoadLevel(0);
 }
 } 

@@ -51,7 +51,7 @@ Instantiate(Plus2Prefab);
 Instantiate(Plus2BackPrefab);
 
 Timer.AddTime = Timer.AddTime + 2;
-t.AddTwo = true;
+Plus2Text.AddTwo = true;
 
 if(RunnerRagDoll.AngryOn == false)
 Score.Points = Score.Points + 100;

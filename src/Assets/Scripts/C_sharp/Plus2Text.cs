@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class t : MonoBehaviour {
+public class Plus2Text : MonoBehaviour {
 
 public static bool AddTwo;
 

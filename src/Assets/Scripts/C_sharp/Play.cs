@@ -1,10 +1,6 @@
 using UnityEngine;
-using System.Collections;
 
-public class w : MonoBehaviour {
-
-public static bool SplashScreen = true;
-
+public class Play : MonoBehaviour {
 public void Start() {
 float DivideX = 570 / guiTexture.pixelInset.x;
 float DivideY = 380 / guiTexture.pixelInset.y;
@@ -14,20 +10,11 @@ float DivideHeight = 380 / guiTexture.pixelInset.height;
 
 guiTexture.pixelInset = new Rect((Screen.width/DivideX), (Screen.height/DivideY), (Screen.width/DivideWidth), (Screen.height/DivideHeight));
 }	
-
-public IEnumerator Splash(){
-yield return new WaitForSeconds (0.3f);
-guiTexture.enabled = false;
-}
 	
-public void Update () {
-bool isEnabled = true;
-if(SplashScreen == isEnabled)
-StartCoroutine("Splash");
-
-if(SplashScreen == false)
-guiTexture.enabled = false;
-}
+public void OnMouseUp(){
+audio.Play(); 
+Application.LoadLevel(5);
+} 
 
 public void Main () {}
 }
