@@ -16,11 +16,11 @@ public class TurnLeft : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		float num = 570/guiTexture.pixelInset.x;
-		float num2 = 380/guiTexture.pixelInset.y;
-		float num3 = 570/guiTexture.pixelInset.width;
-		float num4 = 380/guiTexture.pixelInset.height;
-		guiTexture.pixelInset = new Rect(Screen.width/num, Screen.height/num2, Screen.width/num3, Screen.height/num4);
+		float percentX = 570/guiTexture.pixelInset.x;
+		float percentY = 380/guiTexture.pixelInset.y;
+		float percentWidth = 570/guiTexture.pixelInset.width;
+		float percentHeight = 380/guiTexture.pixelInset.height;
+		guiTexture.pixelInset = new Rect(Screen.width/percentX, Screen.height/percentY, Screen.width/percentWidth, Screen.height/percentHeight);
 	}
 	
 	public virtual void Update()
@@ -28,16 +28,16 @@ public class TurnLeft : MonoBehaviour
 		bool flag = true;
 		if (BullDozer.CanTurn == flag)
 		{
-			int num = 0;
+			int i = 0;
 			Touch[] touches = Input.touches;
 			int length = touches.Length;
-			while (num < length)
+			while (i < length)
 			{
-				if (touches[num].phase == TouchPhase.Stationary && guiTexture.HitTest(touches[num].position))
+				if (touches[i].phase == TouchPhase.Stationary && guiTexture.HitTest(touches[i].position))
 				{
 					Bull.transform.Rotate(Vector3.up*(float)BullDozer.rotateSpeed*Time.deltaTime*-1);
 				}
-				num = checked(num + 1);
+				i = checked(i + 1);
 			}
 		}
 	}

@@ -59,8 +59,8 @@ public class Runner1RagDoll : MonoBehaviour {
             StartCoroutine (SlowMoFix ());
         if ((Runner1Clone.GetComponent<Animation>()["Run"].enabled == false) && (SlowMotionOnce == x))
             StartCoroutine (SlowMo ());
-        Runner1Move Position = (Runner1Move)Runner1Clone.GetComponent ("Runner1Move");
-        if (Position.enabled == false)
+        Runner1Move MoverScript = (Runner1Move)Runner1Clone.GetComponent ("Runner1Move");
+        if (MoverScript.enabled == false)
             StartCoroutine (destroy ());
         if ((Application.loadedLevel == 3) && (Horns.GetComponent<Animation>()["HornHitAnim"].enabled == false))
             Horns.GetComponent<Animation>().Play ("HornsAnim");

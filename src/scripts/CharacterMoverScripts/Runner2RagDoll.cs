@@ -26,8 +26,8 @@ public class Runner2RagDoll : MonoBehaviour {
     
     public void Update ()
     {
-        Runner2Move Position = (Runner2Move)Runner2Clone.GetComponent ("Runner2Move");
-        if (Position.enabled == false)
+        Runner2Move MoverScript = (Runner2Move)Runner2Clone.GetComponent ("Runner2Move");
+        if (MoverScript.enabled == false)
             StartCoroutine (destroy ());
         if ((Application.loadedLevel == 3) && (Horns.GetComponent<Animation>()["HornHitAnim"].enabled == false))
             Horns.GetComponent<Animation>().Play ("HornsAnim");

@@ -27,8 +27,8 @@ public class RunnerRagDoll : MonoBehaviour {
     
     public void Update ()
     {
-        RunnerMove Position = (RunnerMove)RunnerClone.GetComponent ("RunnerMove");
-        if (Position.enabled == false)
+        RunnerMove MoverScript = (RunnerMove)RunnerClone.GetComponent ("RunnerMove");
+        if (MoverScript.enabled == false)
             StartCoroutine (destroy ());
         if ((Application.loadedLevel == 3) && (Horns.GetComponent<Animation>()["HornHitAnim"].enabled == false))
             Horns.GetComponent<Animation>().Play ("HornsAnim");

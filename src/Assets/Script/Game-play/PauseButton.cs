@@ -10,10 +10,10 @@ public class PauseButton : MonoBehaviour
 	public			static bool PauseGame ;	// check to see if game is paused
 	public			static float PauseSlowMo  =  0.1f ;	// use for the paused game slow mo
 	public			static bool DisablePause = true;	// used to disable the pause game button
-	private int		ReadySetG = 1;	// readyset go time showingn
+	private int		ReadySetGoStep = 1;	// readyset go time showingn
 	private GameObject ReadySetGo; // used to connect the ready set go
 	private GameObject ReadySetGoBack; // Use to hold the object used for the ready set go time ahowing back
-	private GameObject bu; // Use for the pause button
+	private GameObject PauseButtonObject; // Use for the pause button
 
 	private GameObject QuitPause; // Use to hold the quit object
 	private GameObject RetryPause; // Use to hold the retry in pause object
@@ -28,7 +28,7 @@ public class PauseButton : MonoBehaviour
 	public void  Awake (){
 		ReadySetGo = GameObject.Find("ReadySetGo");
 		ReadySetGoBack = GameObject.Find("ReadySetGoBack");
-		bu = GameObject.Find("PauseButton");
+		PauseButtonObject = GameObject.Find("PauseButton");
 		QuitPause = GameObject.Find("QuitPause");
 		RetryPause = GameObject.Find("RetryPause") ;
 		ScreenFade = GameObject.Find("ScreenFade");
@@ -38,7 +38,7 @@ public class PauseButton : MonoBehaviour
 		SoundButton = GameObject.Find ("SoundButton") ;
 	}
 	public void  Start (){
-		ReadySetG = 1;
+		ReadySetGoStep = 1;
 		PauseSlowMo = 0.1f;
 		// Disable the slow mo powert up
 		PowerUps.Plus10SlowMo = 0;
@@ -57,7 +57,7 @@ public class PauseButton : MonoBehaviour
 		// enable the ready set go back
 		ReadySetGoBack.guiText.enabled = true;
 		// Disable the pause button
-		bu.guiTexture.enabled  =  false ;
+		PauseButtonObject.guiTexture.enabled  =  false ;
 		float ratio  =  570 / guiTexture.pixelInset.x;
 		float ratioY  =  380 / guiTexture.pixelInset.y;
 		float xPosWidth  = 570 / guiTexture.pixelInset.width;       
@@ -72,7 +72,7 @@ public class PauseButton : MonoBehaviour
 		ReadySetGo.guiText.text = "3";
 		ReadySetGoBack.guiText.text = "3";
 		yield return new WaitForSeconds ( 0.1f );
-		ReadySetG = 2;
+		ReadySetGoStep = 2;
 	}
 	
 	public IEnumerator Ready2 ()
@@ -80,7 +80,7 @@ public class PauseButton : MonoBehaviour
 		ReadySetGo.guiText.text = "2";
 		ReadySetGoBack.guiText.text = "2";
 		yield return new WaitForSeconds ( 0.1f );
-		ReadySetG = 3;
+		ReadySetGoStep = 3;
 	}
 	
 	public IEnumerator Ready3 ()
@@ -94,10 +94,10 @@ public class PauseButton : MonoBehaviour
 		Time.timeScale = PauseSlowMo;
 		Runner1RagDoll.SlowMoPause = 0.009f ;
 		DisablePause = false;
-		ReadySetG = 4;
+		ReadySetGoStep = 4;
 		ReadySetGo.guiText.enabled = false;
 		ReadySetGoBack.guiText.enabled = false;
-		bu.guiTexture.enabled  =  true ;
+		PauseButtonObject.guiTexture.enabled  =  true ;
 		PauseGame = false; 
 		
 	}
@@ -105,9 +105,9 @@ public class PauseButton : MonoBehaviour
 	//CountDown Timmer
 	
 	public void  Update (){
-		if (ReadySetG == 1) { ReadySetG = 0; StartCoroutine(Ready1()); }
-		if (ReadySetG == 2) { ReadySetG = 0; StartCoroutine(Ready2()); }
-		if (ReadySetG == 3) { ReadySetG = 0; StartCoroutine(Ready3()); }
+		if (ReadySetGoStep == 1) { ReadySetGoStep = 0; StartCoroutine(Ready1()); }
+		if (ReadySetGoStep == 2) { ReadySetGoStep = 0; StartCoroutine(Ready2()); }
+		if (ReadySetGoStep == 3) { ReadySetGoStep = 0; StartCoroutine(Ready3()); }
 		ReadySetGo.guiText.pixelOffset = new Vector2(0, Screen.height/7.6f);
 		ReadySetGoBack.guiText.pixelOffset = new Vector2(0, Screen.height/7.6f);
 		
