@@ -73,9 +73,8 @@ public class BullDozer : MonoBehaviour {
     
     public void Update ()
     {
-        bool x = true;
         CharacterController controller = (CharacterController)GetComponent (typeof(CharacterController));
-        if (CanTurn == x)
+        if (CanTurn)
             transform.Rotate (0, Input.GetAxis ("Horizontal") * rotateSpeed * Time.deltaTime, 0);
         Vector3 forward = transform.TransformDirection (Vector3.forward);
         controller.SimpleMove (forward * (Speed * Time.fixedDeltaTime));
@@ -83,7 +82,7 @@ public class BullDozer : MonoBehaviour {
             GetComponent<Animation>()["Run"].speed = AnimSpeed;
             GetComponent<Animation>()["Hit"].speed = AnimSpeed;
         }
-        if (((Input.GetKeyDown (KeyCode.Space) && Charged) == x) && (PauseButton.PauseGame == false)) {
+        if ((Input.GetKeyDown (KeyCode.Space) && Charged) && (PauseButton.PauseGame == false)) {
             StartCoroutine (Charge ());
             ChargeMeter.MeterCharge = 0;
         }
@@ -91,7 +90,6 @@ public class BullDozer : MonoBehaviour {
     
     public void FixedUpdate ()
     {
-        bool SoundOn = true;
         CharacterController controller = (CharacterController)GetComponent (typeof(CharacterController));
         int layerMask = 1 << 10;
         RaycastHit LevelElementsHit = new RaycastHit ();
@@ -99,7 +97,7 @@ public class BullDozer : MonoBehaviour {
             TextureAnimation.Speed = 20;
         else
             TextureAnimation.Speed = 5.5f;
-        if (Sound.SoundToggle == SoundOn)
+        if (Sound.SoundToggle)
             GetComponent<AudioSource>().mute = false;
         if (Sound.SoundToggle == false)
             GetComponent<AudioSource>().mute = true;

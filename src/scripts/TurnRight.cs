@@ -24,8 +24,7 @@ public class TurnRight : MonoBehaviour {
     
     public void Update ()
     {
-        bool x = true;
-        if (BullDozer.CanTurn == x) {
+        if (BullDozer.CanTurn) {
             Touch[] touches = Input.touches;
             foreach (Touch touch in touches) {
                 if (touch.phase == TouchPhase.Stationary && GetComponent<GUITexture>().HitTest (touch.position))

@@ -15,13 +15,12 @@ public static float Speed = 20;
 int CurrentWayPoint;
 
 void Update () {
-var toggle = true;
 int index = (int)(Time.time * framesPerSecond);
 index = index % frames.Length;
 renderer.material.mainTexture = frames[index];
 transform.Translate(0,0, Speed * Time.deltaTime);
  
-if (ChangeFakeRunnersCommand == toggle){
+if (ChangeFakeRunnersCommand){
 Vector3 targetPos;
   if (CurrentWayPoint < WayPoint.Length) {
 		      targetPos = WayPoint [CurrentWayPoint].position;

@@ -25,8 +25,7 @@ public class TurnLeft : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (BullDozer.CanTurn == flag)
+		if (BullDozer.CanTurn)
 		{
 			int i = 0;
 			Touch[] touches = Input.touches;

@@ -54,10 +54,9 @@ public class Runner1RagDoll : MonoBehaviour {
     
     public void Update ()
     {
-        bool x = true;
         if ((Time.timeScale == 0.2f) && (PauseButton.PauseGame == false))
             StartCoroutine (SlowMoFix ());
-        if ((Runner1Clone.GetComponent<Animation>()["Run"].enabled == false) && (SlowMotionOnce == x))
+        if ((Runner1Clone.GetComponent<Animation>()["Run"].enabled == false) && SlowMotionOnce)
             StartCoroutine (SlowMo ());
         Runner1Move MoverScript = (Runner1Move)Runner1Clone.GetComponent ("Runner1Move");
         if (MoverScript.enabled == false)

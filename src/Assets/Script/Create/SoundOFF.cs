@@ -17,8 +17,7 @@ public class SoundOFF : MonoBehaviour
 	}
 	
 	public void  Update (){
-		var	Check  =  true ;
-		if  (Sound.SoundToggle  == Check)  guiTexture.enabled  =  false ;
+		if  (Sound.SoundToggle)  guiTexture.enabled  =  false ;
 		if  (Sound.SoundToggle  ==  false ) guiTexture.enabled = true;
 	}
 

@@ -17,8 +17,7 @@ public class SoundOn : MonoBehaviour
 	}
 	
 	public void  Update (){
-		var	Check  =  true ;
-		if  (Sound.SoundToggle  == Check)  guiTexture.enabled  =  true ;
+		if  (Sound.SoundToggle)  guiTexture.enabled  =  true ;
 		if  (Sound.SoundToggle  ==  false ) guiTexture.enabled = false;
 	}
 

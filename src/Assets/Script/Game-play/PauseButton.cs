@@ -114,14 +114,11 @@ public class PauseButton : MonoBehaviour
 	}
 	
 	public void  OnMouseUp (){
-		// Check For boolean value
-		var	Check  =  true ;
-		
 		//Toggle True or False If Statement
 		PauseGame = !PauseGame;
 	// Check to see if can pause the game
 	if (DisablePause == false){
-			if  (PauseGame  == Check){
+			if  (PauseGame){
 				PauseSlowMo = 0;
 				// Change Texture
 				guiTexture.texture = ResumeTex;

@@ -17,9 +17,8 @@ public class QuitPause : MonoBehaviour
 	}
  
 	public void  OnMouseUp (){
-		var	Check  =  true ;
 		GameObject.Find("Loading").guiTexture.enabled =  true ;
-	if  (GameObject.Find("Loading").guiTexture.enabled  == Check){
+	if  (GameObject.Find("Loading").guiTexture.enabled){
 	MenuSplash.SplashScreen = false ;
 		Application.LoadLevel (0) ;
 	}

@@ -17,8 +17,7 @@ public class RetryPause : MonoBehaviour
 	}
  
 	public void  OnMouseUp (){
-	var	Check  =  true ;
 		GameObject.Find("Loading").guiTexture.enabled =  true ;
-		if  (GameObject.Find("Loading").guiTexture.enabled  == Check) 	Application.LoadLevel (Application.loadedLevel);
+		if  (GameObject.Find("Loading").guiTexture.enabled) 	Application.LoadLevel (Application.loadedLevel);
 	}
 }

@@ -17,10 +17,9 @@ public class SoundOFFPause : MonoBehaviour
 	}
 	
 	public void  Update (){
-		var	Check  =  true ;
 		if (PauseButton.DisablePause == false){
-			if  (PauseButton.PauseGame  == Check)  {
-		if  (Sound.SoundToggle  == Check)  guiTexture.enabled  =  false ;
+			if  (PauseButton.PauseGame)  {
+		if  (Sound.SoundToggle)  guiTexture.enabled  =  false ;
 		if  (Sound.SoundToggle  ==  false ) guiTexture.enabled = true;
 			}                                        
 			if  (PauseButton.PauseGame  ==  false )  guiTexture.enabled  =  false ;

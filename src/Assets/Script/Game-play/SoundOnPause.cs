@@ -17,10 +17,9 @@ public class SoundOnPause : MonoBehaviour
 	}
 	
 	public void  Update (){
-		var	Check  =  true ;
 		if (PauseButton.DisablePause == false){
-	if  (PauseButton.PauseGame  == Check)  {
-		if  (Sound.SoundToggle  == Check)  guiTexture.enabled  =  true ;
+	if  (PauseButton.PauseGame)  {
+		if  (Sound.SoundToggle)  guiTexture.enabled  =  true ;
 		if  (Sound.SoundToggle  ==  false ) guiTexture.enabled = false;
 	}                                        
 	if  (PauseButton.PauseGame  ==  false )  guiTexture.enabled  =  false ;

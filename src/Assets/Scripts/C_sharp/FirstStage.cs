@@ -14,11 +14,10 @@ GameObject.Find("Loading").guiTexture.enabled = false;
 }	
 
 public void OnMouseUp(){
-bool isEnabled = true;
 Retry.retryLevel = 1;
 GameObject.Find("Loading").guiTexture.enabled = true;
 
-if(GameObject.Find("Loading").guiTexture.enabled == isEnabled)
+if(GameObject.Find("Loading").guiTexture.enabled)
 {
 Application.LoadLevel(2);
 }	

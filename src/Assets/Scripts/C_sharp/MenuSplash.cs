@@ -21,8 +21,7 @@ guiTexture.enabled = false;
 }
 	
 public void Update () {
-bool isEnabled = true;
-if(SplashScreen == isEnabled)
+if(SplashScreen)
 StartCoroutine("Splash");
 
 if(SplashScreen == false)

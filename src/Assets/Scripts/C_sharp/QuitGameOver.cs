@@ -12,10 +12,9 @@ public void Start() {
 }	
 	
 public void OnMouseUp(){
-bool isEnabled = true;
 GameObject.Find("Loading").guiTexture.enabled = true;  
 
-if(GameObject.Find("Loading").guiTexture.enabled == isEnabled)
+if(GameObject.Find("Loading").guiTexture.enabled)
 {
 MenuSplash.SplashScreen = false;
 Application.LoadLevel(0);

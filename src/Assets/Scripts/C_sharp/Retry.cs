@@ -15,10 +15,9 @@ guiTexture.pixelInset = new Rect((Screen.width/DivideX), (Screen.height/DivideY)
 	
 public void OnMouseUp(){
 
-bool isEnabled = true;
 GameObject.Find("Loading").guiTexture.enabled = true;
 
-if(GameObject.Find("Loading").guiTexture.enabled == isEnabled)
+if(GameObject.Find("Loading").guiTexture.enabled)
 {
 if(retryLevel == 1)
 Application.LoadLevel(2);

@@ -12,11 +12,10 @@ public void Start() {
 }	
 
 public void OnMouseUp(){
-bool isEnabled = true;
 Retry.retryLevel = 2;
 GameObject.Find("Loading").guiTexture.enabled = true;
 
-if(GameObject.Find("Loading").guiTexture.enabled == isEnabled)
+if(GameObject.Find("Loading").guiTexture.enabled)
 {
 	Retry.retryLevel = 3;
 	Application.LoadLevel(4);

@@ -27,19 +27,18 @@ GameObject RetryPause;
    }
    
    public void Update() {
- var toggle = true;
-  if (Sound.SoundToggle == toggle){ 
+  if (Sound.SoundToggle){ 
       AudioListener.pause = false;
       AudioListener.volume = 1;
       audio.mute = false;
       }
-     if (!Sound.SoundToggle == toggle){ 
+     if (!Sound.SoundToggle){ 
       AudioListener.pause = true;
       AudioListener.volume = 0;
       audio.mute = true;
       }
    //Pause 
-    if (RetryPause.guiTexture.enabled == toggle) AudioListener.volume = 0;
+    if (RetryPause.guiTexture.enabled) AudioListener.volume = 0;
     if (!RetryPause.guiTexture.enabled) AudioListener.volume = 1;
 }
 }

@@ -13,12 +13,11 @@ public GameObject Music;
       }
       
       public void Update() {
- var toggle = true;
-  if (Sound.SoundToggle == toggle){ 
+  if (Sound.SoundToggle){ 
       AudioListener.pause = false;
       AudioListener.volume = 1;
       }
-     if (!Sound.SoundToggle == toggle){ 
+     if (!Sound.SoundToggle){ 
       AudioListener.pause = true;
       AudioListener.volume = 0;
       }

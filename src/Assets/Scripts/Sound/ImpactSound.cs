@@ -3,8 +3,7 @@ using UnityEngine;
 public class ImpactSound : MonoBehaviour {
 public AudioClip[] ImpactSounds;
  void OnCollisionEnter(Collision other) {
-var toggle = true;
-    if(Sound.SoundToggle == toggle){
+    if(Sound.SoundToggle){
      var index = Random.Range (0, 5);
      if (other.relativeVelocity.magnitude > 11 && !audio.isPlaying){
      GameObject.FindWithTag("Runner").audio.Stop();

@@ -10,14 +10,13 @@ void Start (){
       }
       
 void Update () {
-var toggle = true;
 int index = (int)(Time.time * framesPerSecond);
 index = index % frames.Length;
 renderer.material.mainTexture = frames[index];
-  if (Sound.SoundToggle == toggle){ 
+  if (Sound.SoundToggle){ 
       audio.mute = false;
       }
-  if (!Sound.SoundToggle == toggle){ 
+  if (!Sound.SoundToggle){ 
       audio.mute = true;
       }
    }

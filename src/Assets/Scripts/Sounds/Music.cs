@@ -7,11 +7,10 @@ void Start (){
       }
       
   public void Update() {
- var toggle = true;
-  if (Sound.SoundToggle == toggle){ 
+  if (Sound.SoundToggle){ 
       audio.mute = false;
       }
-  if (!Sound.SoundToggle == toggle){ 
+  if (!Sound.SoundToggle){ 
       audio.mute = true;
       }
    }

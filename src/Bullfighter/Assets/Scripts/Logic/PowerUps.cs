@@ -261,11 +261,10 @@ public class PowerUps : MonoBehaviour
 
 	public void Update()
 	{
-		bool x = true;
-		if (PlusDix10.renderer.enabled == x)
+		if (PlusDix10.renderer.enabled)
 			StartCoroutine(showgeo());
 		transform.Rotate(0, 60 * Time.deltaTime, 0);
-		if (PlusDix == x)
+		if (PlusDix)
 		{
 			float a = Speed + Plus10SlowMo;
 			Speed = a;

@@ -21,8 +21,7 @@ public class RespawnArenaRunner : MonoBehaviour
 
 	public void Update()
 	{
-		bool a = true;
-		if (Spawn == a && RespawnInArena == a && GameObject.Find("Runner(Clone)") == null)
+		if (Spawn && RespawnInArena && GameObject.Find("Runner(Clone)") == null)
 			Instantiate(ObjectToThrow, transform.position, transform.rotation);
 	}
 }
@@ -46,8 +45,7 @@ public class RespawnArenaRunner1 : MonoBehaviour
 
 	public void Update()
 	{
-		bool a = true;
-		if (Spawn == a && RespawnArenaRunner.RespawnInArena == a && GameObject.Find("Runner1(Clone)") == null)
+		if (Spawn && RespawnArenaRunner.RespawnInArena && GameObject.Find("Runner1(Clone)") == null)
 			Instantiate(ObjectToThrow, transform.position, transform.rotation);
 	}
 
@@ -76,8 +74,7 @@ public class RespawnArenaRunner2 : MonoBehaviour
 
 	public void Update()
 	{
-		bool a = true;
-		if (Spawn == a && RespawnArenaRunner.RespawnInArena == a && GameObject.Find("Runner2(Clone)") == null)
+		if (Spawn && RespawnArenaRunner.RespawnInArena && GameObject.Find("Runner2(Clone)") == null)
 			Instantiate(ObjectToThrow, transform.position, transform.rotation);
 	}
 
@@ -106,8 +103,7 @@ public class RespawnArenaRunner3 : MonoBehaviour
 
 	public void Update()
 	{
-		bool a = true;
-		if (Spawn == a && RespawnArenaRunner.RespawnInArena == a && GameObject.Find("Runner3(Clone)") == null)
+		if (Spawn && RespawnArenaRunner.RespawnInArena && GameObject.Find("Runner3(Clone)") == null)
 			Instantiate(ObjectToThrow, transform.position, transform.rotation);
 	}
 }
@@ -131,8 +127,7 @@ public class RespawnArenaRunner4 : MonoBehaviour
 
 	public void Update()
 	{
-		bool a = true;
-		if (Spawn == a && RespawnArenaRunner.RespawnInArena == a && GameObject.Find("Runner4(Clone)") == null)
+		if (Spawn && RespawnArenaRunner.RespawnInArena && GameObject.Find("Runner4(Clone)") == null)
 			Instantiate(ObjectToThrow, transform.position, transform.rotation);
 	}
 }
