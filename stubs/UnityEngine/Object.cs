@@ -68,7 +68,6 @@ namespace UnityEngine
 		internal bool inScene;
 		public string tag { get; set; } = "Untagged";
 		public Transform transform { get; }
-		public GameObject gameObject { get { return this; } }
 
 		internal GameObject(string name)
 		{

@@ -33,8 +33,7 @@ transform.Translate(0,0, InArenaSpeed * Time.deltaTime);
     if (CurrentWayPoint == 2) Destroy(this.gameObject);
 
  var rotation = WayPoint[CurrentWayPoint].position - transform.position;
- var ra = Quaternion.LookRotation(rotation);
-     transform.rotation = ra;
+ transform.rotation = Quaternion.LookRotation(rotation);
        }
 }
    

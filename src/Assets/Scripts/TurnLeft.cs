@@ -34,9 +34,9 @@ public class TurnLeft : MonoBehaviour
 			{
 				if (touches[i].phase == TouchPhase.Stationary && guiTexture.HitTest(touches[i].position))
 				{
-					Bull.transform.Rotate(Vector3.up*(float)BullDozer.rotateSpeed*Time.deltaTime*-1);
+					Bull.transform.Rotate(Vector3.up*BullDozer.rotateSpeed*Time.deltaTime*-1);
 				}
-				i = checked(i + 1);
+				i++;
 			}
 		}
 	}

@@ -66,9 +66,8 @@ GameObject[] go = GameObject.FindGameObjectsWithTag("Runner4");
 for (int i = 0, j = go.Length; i < j; i++){
 go[i].rigidbody.isKinematic = false;
 go[i].collider.isTrigger = false;
-var velY = BullDozer.PUSHHEIGHT;
 var v = go[i].rigidbody.velocity;
-v.y = velY;
+v.y = BullDozer.PUSHHEIGHT;
 go[i].rigidbody.velocity = v;
 go[i].rigidbody.AddForce(Bull.transform.TransformDirection(Vector3.forward)*BullDozer.PUSHDISTANCE,ForceMode.Impulse);
 go[i].rigidbody.AddRelativeTorque(Random.Range(-100,100),Random.Range(50,100),Random.Range(10,30));

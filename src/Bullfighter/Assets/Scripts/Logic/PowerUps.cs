@@ -71,7 +71,7 @@ public class PowerUps : MonoBehaviour
 		BullDozer.PUSHHEIGHT -= 3;
 		if (Application.loadedLevel == 2 || Application.loadedLevel == 4)
 			BullRootJoint.renderer.material.mainTexture = BullNormal;
-		if (!(Speed >= 350))
+		if (Speed < 350)
 			BullDustParticle.particleEmitter.emit = false;
 	}
 
@@ -91,14 +91,13 @@ public class PowerUps : MonoBehaviour
 		BullDozer.PUSHHEIGHT -= 2;
 		BullDozer.PUSHDISTANCE -= 20;
 		BullDozer.Wait += .13f;
-		if (!(Speed >= 350))
+		if (Speed < 350)
 			BullDustParticle.particleEmitter.emit = false;
 	}
 
 	public IEnumerator OnTriggerEnter(Collider other)
 	{
 		int random = UnityEngine.Random.Range(1, 4);
-		int powerUp = random;
 		if (random == 1)
 		{
 			if (other.gameObject.tag == "Bull") 
@@ -106,16 +105,14 @@ public class PowerUps : MonoBehaviour
 				audio.Play();
 				if (Application.loadedLevel == 2 || Application.loadedLevel == 4)
 				{
-					int a = 100;
-					Vector3 x = transform.position;
-					x.y = a;
-					transform.position = x;
+					Vector3 raised = transform.position;
+					raised.y = 100;
+					transform.position = raised;
 					StartCoroutine(SpeedUp());
 					yield return new WaitForSeconds(25);
-					float y = 0.68f;
-					Vector3 z = transform.position;
-					z.y = y;
-					transform.position = z;
+					Vector3 lowered = transform.position;
+					lowered.y = 0.68f;
+					transform.position = lowered;
 				}
 			}
 			if (other.gameObject.tag == "Bull" && Application.loadedLevel == 3) 
@@ -149,16 +146,14 @@ public class PowerUps : MonoBehaviour
 				audio.Play();
 				if (Application.loadedLevel == 2 || Application.loadedLevel == 4)
 				{
-					int a = 100;
-					Vector3 x = transform.position;
-					x.y = a;
-					transform.position = x;
+					Vector3 raised = transform.position;
+					raised.y = 100;
+					transform.position = raised;
 					StartCoroutine(StrenghtPowerUp());
 					yield return new WaitForSeconds(25);
-					float y = 0.68f;
-					Vector3 z = transform.position;
-					z.y = y;
-					transform.position = z;
+					Vector3 lowered = transform.position;
+					lowered.y = 0.68f;
+					transform.position = lowered;
 				}
 			}
 			if (other.gameObject.tag == "Bull" && Application.loadedLevel == 3) 
@@ -192,18 +187,15 @@ public class PowerUps : MonoBehaviour
 				audio.Play();
 				if (Application.loadedLevel == 2 || Application.loadedLevel == 4)
 				{
-					int a = 100;
-					Vector3 x = transform.position;
-					x.y = a;
-					transform.position = x;
-					float Plus10 = Timer.AddTime + 10;
-					Timer.AddTime = Plus10;
-					StartCoroutine(this.Plus10());
+					Vector3 raised = transform.position;
+					raised.y = 100;
+					transform.position = raised;
+					Timer.AddTime += 10;
+					StartCoroutine(Plus10());
 					yield return new WaitForSeconds(25);
-					float y = 0.68f;
-					Vector3 z = transform.position;
-					z.y = y;
-					transform.position = z;
+					Vector3 lowered = transform.position;
+					lowered.y = 0.68f;
+					transform.position = lowered;
 				}
 			}
 			if (other.gameObject.tag == "Bull" && Application.loadedLevel == 3) 
@@ -211,22 +203,22 @@ public class PowerUps : MonoBehaviour
 				if(transform.position == First.position)
 				{
 					transform.position = Vector3.Lerp(First.position, Second.position, 10000);
-					StartCoroutine(this.Plus10());
+					StartCoroutine(Plus10());
 				}
 				else if(transform.position == Second.position)
 				{
 					transform.position = Vector3.Lerp(Second.position, Third.position, 10000);
-					StartCoroutine(this.Plus10());
+					StartCoroutine(Plus10());
 				}
 				else if(transform.position == Third.position)
 				{
 					transform.position = Vector3.Lerp(Third.position, Fourth.position, 10000);
-					StartCoroutine(this.Plus10());
+					StartCoroutine(Plus10());
 				}
 				else if(transform.position == Fourth.position)
 				{
 					transform.position = Vector3.Lerp(Fourth.position, First.position, 10000);
-					StartCoroutine(this.Plus10());
+					StartCoroutine(Plus10());
 				}
 			}
 		}
@@ -266,8 +258,7 @@ public class PowerUps : MonoBehaviour
 		transform.Rotate(0, 60 * Time.deltaTime, 0);
 		if (PlusDix)
 		{
-			float a = Speed + Plus10SlowMo;
-			Speed = a;
+			Speed += Plus10SlowMo;
 			TenMoreSec.guiText.pixelOffset = new Vector2(Screen.width / 47.5f * -1, Screen.height / 5 * (Speed + 1));
 			TenMoreSecBack.guiText.pixelOffset = new Vector2(Screen.width / 47.5f * -1, Screen.height / 5 * (Speed + 1));
 		}
